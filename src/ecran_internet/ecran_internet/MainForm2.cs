@@ -530,8 +530,10 @@ namespace ecraninternet
         {
             int pos1 = tabs.TabPages.IndexOf(tp1);
             int pos2 = tabs.TabPages.IndexOf(tp2);
-            tabs.TabPages[pos1] = tp2;
-            tabs.TabPages[pos2] = tp1;
+            tabs.TabPages.Remove(tp1);
+            tabs.TabPages.Insert(pos2, tp1);
+            tabs.TabPages.Remove(tp2);
+            tabs.TabPages.Insert(pos1, tp2);
         }
         private void tools_(object s, EventArgs e)
         {
