@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -135,6 +136,7 @@ namespace ecraninternet
             Assert.IsType<GeckoWebBrowser>(Tabs.SelectedTab.Controls[0]);
             Assert.False(Get<Button>("closeTabButton").Visible);
             Assert.Same(AddressBox, form.ActiveControl);
+            Assert.Equal(true, GeckoPreferences.Default["extensions.blocklist.enabled"]);
         }
 
         [Fact]
@@ -282,6 +284,12 @@ namespace ecraninternet
             Mouse("contentPanel");
             Mouse("tabs");
             Assert.Equal(Get<Panel>("contentPanel").BackColor, form.TransparencyKey);
+            // dwmapi reads MARGINS as four ints: left, right, top, bottom.
+            foreach (Type margins in new[] { typeof(MainForm2.MARGINS), typeof(MainForm2.DwmInterop.MARGINS) })
+            {
+                Assert.Equal(16, Marshal.SizeOf(margins));
+                Assert.Equal((IntPtr)8, Marshal.OffsetOf(margins, "Top"));
+            }
         }
 
         [Fact]

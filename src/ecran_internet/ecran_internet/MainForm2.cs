@@ -49,7 +49,10 @@ namespace ecraninternet
         }
         public struct MARGINS
         {
+            public int Left;
+            public int Right;
             public int Top;
+            public int Bottom;
         }
         [DllImport("user32.dll")]
         public static extern int SendMessage(IntPtr h, int M, int w, int l);
@@ -89,6 +92,7 @@ namespace ecraninternet
             public struct MARGINS
             {
                 public int Left;
+                public int Right;
                 public int Top;
                 public int Bottom;
             }
@@ -156,7 +160,7 @@ namespace ecraninternet
             try
             {
                 w.DocumentCompleted += Browser_DocumentCompleted;
-                GeckoPreferences.Default["extensions.blocklist.enabled"] = false;
+                GeckoPreferences.Default["extensions.blocklist.enabled"] = true;
             }
             catch { }
 
@@ -260,7 +264,7 @@ namespace ecraninternet
             w.DocumentCompleted += Browser_DocumentCompleted;
             try
             {
-                Gecko.GeckoPreferences.Default["extensions.blocklist.enabled"] = false;
+                Gecko.GeckoPreferences.Default["extensions.blocklist.enabled"] = true;
             }
             catch { }
             closeTabButton.Show();
