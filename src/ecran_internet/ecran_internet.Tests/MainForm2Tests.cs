@@ -213,7 +213,7 @@ namespace ecraninternet
             ContextMenuStrip menu = Get<ContextMenuStrip>("mainMenu");
             Assert.True(menu.Visible);
             Assert.Equal(new[] { "New Window", "Full Screen", "Download", "Websites", "Info" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
-            Get<ToolStripMenuItem>("web").PerformClick();
+            Get<ToolStripMenuItem>("websitesMenuItem").PerformClick();
             Assert.True(Get<ContextMenuStrip>("websitesMenu").Visible);
         }
 
@@ -280,7 +280,7 @@ namespace ecraninternet
         [Fact]
         public void GlassFrameAndWindowDragRunThroughTheWin32StandIn()
         {
-            Get<ToolStripMenuItem>("Aero").PerformClick();
+            Get<ToolStripMenuItem>("aeroMenuItem").PerformClick();
             Mouse("contentPanel");
             Mouse("tabs");
             Assert.Equal(Get<Panel>("contentPanel").BackColor, form.TransparencyKey);
@@ -350,7 +350,7 @@ namespace ecraninternet
             string[][] sites = {
                 new[] { "googleMenuItem", "http://google.com/" }, new[] { "youTubeMenuItem", "http://youtube.com/" },
                 new[] { "facebookMenuItem", "http://facebook.com/" }, new[] { "twitterMenuItem", "http://twitter.com/" },
-                new[] { "wikipediaMenuItem", "http://wikipedia.org/" }, new[] { "ecranw", "http://project-home.example/" } };
+                new[] { "wikipediaMenuItem", "http://wikipedia.org/" }, new[] { "homeMenuItem", "http://project-home.example/" } };
             foreach (string[] site in sites)
             {
                 Load(() => Get<ToolStripMenuItem>(site[0]).PerformClick());

@@ -27,7 +27,7 @@ namespace ecraninternet
         private ToolStripMenuItem downloadMenuItem;
         private ToolStripMenuItem newWindowMenuItem;
         private Button menuButton;
-        private ToolStripMenuItem web;
+        private ToolStripMenuItem websitesMenuItem;
         private ContextMenuStrip websitesMenu;
         private ToolStripMenuItem youTubeMenuItem;
         private ToolStripMenuItem facebookMenuItem;
@@ -36,11 +36,11 @@ namespace ecraninternet
         private ToolStripMenuItem googleMenuItem;
         private ContextMenuStrip actionsMenu;
         private ToolStripMenuItem resizeTabsMenuItem;
-        private ToolStripMenuItem Aero;
-        private ToolStripMenuItem tab;
+        private ToolStripMenuItem aeroMenuItem;
+        private ToolStripMenuItem newTabMenuItem;
         private ToolStripMenuItem titleMenuItem;
         private ContextMenuStrip addressMenu;
-        private ToolStripMenuItem ecranw;
+        private ToolStripMenuItem homeMenuItem;
         private TextBox addressBox;
 
         public MainForm2()
@@ -167,7 +167,7 @@ namespace ecraninternet
             contentPanel.Show();
             backButton.BackgroundImage.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
             menuButton.BackgroundImage.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
-            Aero.PerformClick();
+            aeroMenuItem.PerformClick();
             this.WindowState = FormWindowState.Maximized;
 			this.Cursor = Cursors.Default;
             addressBox.Select();
@@ -238,7 +238,7 @@ namespace ecraninternet
 		}
         private void newTabButton_MouseDown(object s, MouseEventArgs e)
         {
-            tab.PerformClick();
+            newTabMenuItem.PerformClick();
         }
         private void closeTabButton_MouseDown(object s, MouseEventArgs e)
         {
@@ -252,7 +252,7 @@ namespace ecraninternet
             if (tabs.TabPages.Count == 1)
                 closeTabButton.Hide();
         }
-        private void tab_(object s, EventArgs e)
+        private void newTabMenuItem_Click(object s, EventArgs e)
         {
             GeckoWebBrowser w = new GeckoWebBrowser();
             tabs.TabPages.Add("New Tab");
@@ -314,7 +314,7 @@ namespace ecraninternet
                 tabs.ItemSize = new Size(494, 44);
             }
         }
-        private void Aero_(object s, EventArgs e)
+        private void aeroMenuItem_Click(object s, EventArgs e)
         {
             Color c = Color.FromArgb(255, 221, 220, 220);
             this.TransparencyKey = c;
@@ -388,7 +388,7 @@ namespace ecraninternet
         {
             if (y == (Keys.T | Keys.Control))
             {
-                tab.PerformClick();
+                newTabMenuItem.PerformClick();
                 return true;
             }
             if (y == (Keys.N | Keys.Control))
@@ -412,7 +412,7 @@ namespace ecraninternet
             if (y == Keys.Escape)
             {
                 this.FormBorderStyle = FormBorderStyle.Sizable;
-                Aero.PerformClick();
+                aeroMenuItem.PerformClick();
                 TopMost = false;
                 newWindowMenuItem.Visible = true;
                 downloadMenuItem.Visible = true;
@@ -430,7 +430,7 @@ namespace ecraninternet
             else
             {
                 this.FormBorderStyle = FormBorderStyle.Sizable;
-                Aero.PerformClick();
+                aeroMenuItem.PerformClick();
                 TopMost = false;
                 newWindowMenuItem.Visible = true;
                 downloadMenuItem.Visible = true;
@@ -457,7 +457,7 @@ namespace ecraninternet
                 return false;
             }
         }
-        private void web_(object s, EventArgs e)
+        private void websitesMenuItem_Click(object s, EventArgs e)
         {
             websitesMenu.Show(menuButton, new Point(0, menuButton.Height));
         }
@@ -481,7 +481,7 @@ namespace ecraninternet
         {
             CurrentBrowser.Navigate("google.com");
         }
-        private void ecranw_(object s, EventArgs e)
+        private void homeMenuItem_Click(object s, EventArgs e)
         {
             CurrentBrowser.Navigate("project-home.example");
         }
@@ -558,7 +558,7 @@ namespace ecraninternet
             this.newWindowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.fullScreenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.downloadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.web = new System.Windows.Forms.ToolStripMenuItem();
+            this.websitesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.infoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolbarPanel = new System.Windows.Forms.Panel();
             this.addressBox = new System.Windows.Forms.TextBox();
@@ -577,11 +577,11 @@ namespace ecraninternet
             this.facebookMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.twitterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.wikipediaMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ecranw = new System.Windows.Forms.ToolStripMenuItem();
+            this.homeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.actionsMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.Aero = new System.Windows.Forms.ToolStripMenuItem();
+            this.aeroMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.titleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.tab = new System.Windows.Forms.ToolStripMenuItem();
+            this.newTabMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.resizeTabsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mainMenu.SuspendLayout();
             this.toolbarPanel.SuspendLayout();
@@ -617,7 +617,7 @@ namespace ecraninternet
             this.newWindowMenuItem,
             this.fullScreenMenuItem,
             this.downloadMenuItem,
-            this.web,
+            this.websitesMenuItem,
             this.infoMenuItem});
             this.mainMenu.Name = "mainMenu";
             this.mainMenu.ShowImageMargin = false;
@@ -647,13 +647,13 @@ namespace ecraninternet
             this.downloadMenuItem.Text = "Download";
             this.downloadMenuItem.Click += new System.EventHandler(this.downloadMenuItem_Click);
             // 
-            // web
+            // websitesMenuItem
             // 
-            this.web.Font = new System.Drawing.Font("Calibri", 12F);
-            this.web.Name = "web";
-            this.web.Size = new System.Drawing.Size(139, 24);
-            this.web.Text = "Websites";
-            this.web.Click += new System.EventHandler(this.web_);
+            this.websitesMenuItem.Font = new System.Drawing.Font("Calibri", 12F);
+            this.websitesMenuItem.Name = "websitesMenuItem";
+            this.websitesMenuItem.Size = new System.Drawing.Size(139, 24);
+            this.websitesMenuItem.Text = "Websites";
+            this.websitesMenuItem.Click += new System.EventHandler(this.websitesMenuItem_Click);
             // 
             // infoMenuItem
             // 
@@ -827,7 +827,7 @@ namespace ecraninternet
             this.facebookMenuItem,
             this.twitterMenuItem,
             this.wikipediaMenuItem,
-            this.ecranw});
+            this.homeMenuItem});
             this.websitesMenu.Name = "mainMenu";
             this.websitesMenu.ShowImageMargin = false;
             this.websitesMenu.Size = new System.Drawing.Size(119, 148);
@@ -872,29 +872,29 @@ namespace ecraninternet
             this.wikipediaMenuItem.Text = "Wikipedia";
             this.wikipediaMenuItem.Click += new System.EventHandler(this.wikipediaMenuItem_Click);
             // 
-            // ecranw
+            // homeMenuItem
             // 
-            this.ecranw.Font = new System.Drawing.Font("Calibri", 12F);
-            this.ecranw.Name = "ecranw";
-            this.ecranw.Size = new System.Drawing.Size(118, 24);
-            this.ecranw.Text = "Home";
-            this.ecranw.Click += new System.EventHandler(this.ecranw_);
+            this.homeMenuItem.Font = new System.Drawing.Font("Calibri", 12F);
+            this.homeMenuItem.Name = "homeMenuItem";
+            this.homeMenuItem.Size = new System.Drawing.Size(118, 24);
+            this.homeMenuItem.Text = "Home";
+            this.homeMenuItem.Click += new System.EventHandler(this.homeMenuItem_Click);
             // 
             // actionsMenu
             // 
             this.actionsMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.Aero,
+            this.aeroMenuItem,
             this.titleMenuItem,
-            this.tab,
+            this.newTabMenuItem,
             this.resizeTabsMenuItem});
             this.actionsMenu.Name = "mainMenu";
             this.actionsMenu.Size = new System.Drawing.Size(68, 92);
             // 
-            // Aero
+            // aeroMenuItem
             // 
-            this.Aero.Name = "Aero";
-            this.Aero.Size = new System.Drawing.Size(67, 22);
-            this.Aero.Click += new System.EventHandler(this.Aero_);
+            this.aeroMenuItem.Name = "aeroMenuItem";
+            this.aeroMenuItem.Size = new System.Drawing.Size(67, 22);
+            this.aeroMenuItem.Click += new System.EventHandler(this.aeroMenuItem_Click);
             // 
             // titleMenuItem
             // 
@@ -902,11 +902,11 @@ namespace ecraninternet
             this.titleMenuItem.Size = new System.Drawing.Size(67, 22);
             this.titleMenuItem.Click += new System.EventHandler(this.titleMenuItem_Click);
             // 
-            // tab
+            // newTabMenuItem
             // 
-            this.tab.Name = "tab";
-            this.tab.Size = new System.Drawing.Size(67, 22);
-            this.tab.Click += new System.EventHandler(this.tab_);
+            this.newTabMenuItem.Name = "newTabMenuItem";
+            this.newTabMenuItem.Size = new System.Drawing.Size(67, 22);
+            this.newTabMenuItem.Click += new System.EventHandler(this.newTabMenuItem_Click);
             // 
             // resizeTabsMenuItem
             // 
