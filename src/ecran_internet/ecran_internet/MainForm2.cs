@@ -693,7 +693,7 @@ namespace ecraninternet
             // 
             // addressMenu
             // 
-            this.addressMenu.Name = "mainMenu";
+            this.addressMenu.Name = "addressMenu";
             this.addressMenu.Size = new System.Drawing.Size(61, 4);
             // 
             // goButton
@@ -828,7 +828,7 @@ namespace ecraninternet
             this.twitterMenuItem,
             this.wikipediaMenuItem,
             this.homeMenuItem});
-            this.websitesMenu.Name = "mainMenu";
+            this.websitesMenu.Name = "websitesMenu";
             this.websitesMenu.ShowImageMargin = false;
             this.websitesMenu.Size = new System.Drawing.Size(119, 148);
             // 
@@ -887,7 +887,7 @@ namespace ecraninternet
             this.titleMenuItem,
             this.newTabMenuItem,
             this.resizeTabsMenuItem});
-            this.actionsMenu.Name = "mainMenu";
+            this.actionsMenu.Name = "actionsMenu";
             this.actionsMenu.Size = new System.Drawing.Size(68, 92);
             // 
             // aeroMenuItem
