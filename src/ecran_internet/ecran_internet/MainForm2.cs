@@ -384,32 +384,32 @@ namespace ecraninternet
             CurrentBrowser.Navigate("google.com/#q=" + addressBox.Text);
             CurrentBrowser.Select();
         }
-        protected override bool ProcessCmdKey(ref Message m, Keys y)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (y == (Keys.T | Keys.Control))
+            if (keyData == (Keys.T | Keys.Control))
             {
                 newTabMenuItem.PerformClick();
                 return true;
             }
-            if (y == (Keys.N | Keys.Control))
+            if (keyData == (Keys.N | Keys.Control))
             {
                 newWindowMenuItem.PerformClick();
                 return true;
             }
-            if (y == (Keys.R | Keys.Control))
+            if (keyData == (Keys.R | Keys.Control))
             {
                 CurrentBrowser.Reload();
                 return true;
             }
-            if (y == Keys.F5)
+            if (keyData == Keys.F5)
             {
                 CurrentBrowser.Reload();
             } 
-            if (y == Keys.F11)
+            if (keyData == Keys.F11)
             {
                 fullScreenMenuItem.PerformClick();
             }  
-            if (y == Keys.Escape)
+            if (keyData == Keys.Escape)
             {
                 this.FormBorderStyle = FormBorderStyle.Sizable;
                 aeroMenuItem.PerformClick();
@@ -418,7 +418,7 @@ namespace ecraninternet
                 downloadMenuItem.Visible = true;
                 infoMenuItem.Visible = true;
             }  
-            return base.ProcessCmdKey(ref m, y);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         private void menuButton_MouseDown(object s, MouseEventArgs e)
         {
@@ -447,8 +447,8 @@ namespace ecraninternet
         }
         public static bool ConfirmCloseAll()
         {
-            DialogResult T = MessageBox.Show("Close all tabs?", "", MessageBoxButtons.YesNo);
-            if (T == DialogResult.Yes)
+            DialogResult result = MessageBox.Show("Close all tabs?", "", MessageBoxButtons.YesNo);
+            if (result == DialogResult.Yes)
             {
                 return true;
             }
