@@ -290,7 +290,7 @@ namespace ecraninternet
                     addressBox.Text = addressBox.Text.Substring(0, addressBox.Text.Length - 1);
                 }
             }
-            tabs.SelectedTab.Text = CurrentBrowser.DocumentTitle.ToString();
+            tabs.SelectedTab.Text = CurrentBrowser.DocumentTitle;
             resizeTabsMenuItem.PerformClick();
             CurrentBrowser.Select();
         }
@@ -320,8 +320,7 @@ namespace ecraninternet
             this.TransparencyKey = c;
             contentPanel.BackColor = c;
             MARGINS margins = new MARGINS { Top = 5760 };
-            IntPtr handle = Handle;
-            DwmExtendFrameIntoClientArea(handle, ref margins);
+            DwmExtendFrameIntoClientArea(Handle, ref margins);
         }
         private void contentPanel_MouseDown(object s, MouseEventArgs e)
         {
