@@ -59,18 +59,18 @@ namespace ecraninternet
         [DllImport("user32.dll")]
         public static extern bool ReleaseCapture();		
         [DllImport("dwmapi.dll")]
-        public static extern int DwmExtendFrameIntoClientArea(IntPtr h, ref MainForm2.MARGINS p);
+        public static extern int DwmExtendFrameIntoClientArea(IntPtr h, ref MARGINS p);
 
 		public const int WM_NCLBUTTONDOWN = 0xA1, HT_CAPTION = 0x2;
-        public MainForm2.DwmInterop.MARGINS Margins;
+        public DwmInterop.MARGINS Margins;
         protected override void OnLoad(EventArgs e)
         {
-            Margins = new MainForm2.DwmInterop.MARGINS();
-            MainForm2.DwmInterop.DwmExtendFrameIntoClientArea(this.Handle, ref Margins);
-            MainForm2.DwmInterop.WTA_OPTIONS options = new MainForm2.DwmInterop.WTA_OPTIONS();
-            options.Flags = MainForm2.DwmInterop.WTNCA_NODRAWCAPTION | MainForm2.DwmInterop.WTNCA_NODRAWICON;
-            options.Mask = MainForm2.DwmInterop.WTNCA_NODRAWCAPTION | MainForm2.DwmInterop.WTNCA_NODRAWICON;
-            MainForm2.DwmInterop.SetWindowThemeAttribute(this.Handle, DwmInterop.WindowThemeAttributeType.WTA_NONCLIENT, ref options, (uint)Marshal.SizeOf(typeof(MainForm2.DwmInterop.WTA_OPTIONS)));
+            Margins = new DwmInterop.MARGINS();
+            DwmInterop.DwmExtendFrameIntoClientArea(this.Handle, ref Margins);
+            DwmInterop.WTA_OPTIONS options = new DwmInterop.WTA_OPTIONS();
+            options.Flags = DwmInterop.WTNCA_NODRAWCAPTION | DwmInterop.WTNCA_NODRAWICON;
+            options.Mask = DwmInterop.WTNCA_NODRAWCAPTION | DwmInterop.WTNCA_NODRAWICON;
+            DwmInterop.SetWindowThemeAttribute(this.Handle, DwmInterop.WindowThemeAttributeType.WTA_NONCLIENT, ref options, (uint)Marshal.SizeOf(typeof(DwmInterop.WTA_OPTIONS)));
             base.OnLoad(e);
         }
         public class DwmInterop
@@ -80,7 +80,7 @@ namespace ecraninternet
             [DllImport("dwmapi.dll", PreserveSig = false)]
             public static extern bool DwmIsCompositionEnabled();
             [DllImport("UxTheme.dll")]
-            public static extern int SetWindowThemeAttribute(IntPtr h, DwmInterop.WindowThemeAttributeType w, ref MainForm2.DwmInterop.WTA_OPTIONS a, uint s);
+            public static extern int SetWindowThemeAttribute(IntPtr h, WindowThemeAttributeType w, ref WTA_OPTIONS a, uint s);
             public enum WindowThemeAttributeType
             {
                 WTA_NONCLIENT = 1
@@ -104,7 +104,7 @@ namespace ecraninternet
         }
         int nextTab = 1;
         Point DragStartPosition = Point.Empty;
-        System.Windows.Forms.TabPage CurrentTab
+        TabPage CurrentTab
         {
             get
             {
@@ -112,11 +112,11 @@ namespace ecraninternet
             }
         }
 
-        Gecko.GeckoWebBrowser CurrentBrowser
+        GeckoWebBrowser CurrentBrowser
         {
             get
             {
-                return (Gecko.GeckoWebBrowser)CurrentTab.Controls[0];
+                return (GeckoWebBrowser)CurrentTab.Controls[0];
             }
         }
         void MainForm2_Load(object s, EventArgs e)
@@ -165,8 +165,8 @@ namespace ecraninternet
             catch { }
 
             contentPanel.Show();
-            backButton.BackgroundImage.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
-            menuButton.BackgroundImage.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+            backButton.BackgroundImage.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            menuButton.BackgroundImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
             aeroMenuItem.PerformClick();
             this.WindowState = FormWindowState.Maximized;
 			this.Cursor = Cursors.Default;
@@ -264,7 +264,7 @@ namespace ecraninternet
             w.DocumentCompleted += Browser_DocumentCompleted;
             try
             {
-                Gecko.GeckoPreferences.Default["extensions.blocklist.enabled"] = true;
+                GeckoPreferences.Default["extensions.blocklist.enabled"] = true;
             }
             catch { }
             closeTabButton.Show();
